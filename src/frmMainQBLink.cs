@@ -1,6 +1,8 @@
 using System;
 using System.ComponentModel;
+using System.Data;
 using System.Diagnostics;
+using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
@@ -12,6 +14,21 @@ namespace AOQBSmartMatch2013
 {
 	internal partial class frmMainQBLink : Form
 	{
+		private static frmMainQBLink m_vb6FormDefInstance;
+		private static bool m_InitializingDefInstance;
+		private mdlDecl.DataModule dmSelected;
+		private bool blnIsLoading = true;
+
+		public frmMainQBLink()
+		{
+			if (m_InitializingDefInstance)
+			{
+				m_vb6FormDefInstance = this;
+			}
+			InitializeComponent();
+			subInitializeForm();
+		}
+
 		/// <summary>
 		/// Lazily creates the single shared form and recreates it once the previous one has been
 		/// disposed, so every caller reaches the same live window.
@@ -49,7 +66,7 @@ namespace AOQBSmartMatch2013
 			{
 				// When nothing is stored, the defaults give a 750 x 550 window at 0,0. Stored
 				// values that are not integers make the conversion throw.
-				SetBounds(Conversions.ToInteger(clsProcs.funGetRegValue("AO2013", Name, "Left", "0")), Conversions.ToInteger(clsProcs.funGetRegValue("AO2013", Name, "Top", "0")), Conversions.ToInteger(clsProcs.funGetRegValue("AO2013", Name, "Width", "750")), Conversions.ToInteger(clsProcs.funGetRegValue("AO2013", Name, "height", "550")));
+				SetBounds(Conversions.ToInteger(clsProcs.funGetRegValue("AO2013", Name, "Left", "0")), Conversions.ToInteger(clsProcs.funGetRegValue("AO2013", Name, "Top", "0")), Conversions.ToInteger(clsProcs.funGetRegValue("AO2013", Name, "Width", "750")), Conversions.ToInteger(clsProcs.funGetRegValue("AO2013", Name, "Height", "550")));
 			}
 			// Lets pending window messages run so the new size or state is applied before the
 			// toolbar and grids are laid out.
@@ -181,8 +198,7 @@ namespace AOQBSmartMatch2013
 			formName = Name;
 			key = "DockedPosition";
 			UltraToolbar ultraToolbar = TB.Toolbars[0];
-			// The docked position is stored as its enum value. On load only the text "Bottom" is
-			// checked, so whether it is read back depends on how the value is written.
+			// subSetRegValue stores the docked position by name, the text "Bottom" that load checks.
 			regValue = ultraToolbar.DockedPosition;
 			clsProcs.subSetRegValue(ref section, ref formName, ref key, ref regValue);
 			ultraToolbar.DockedPosition = (DockedPosition)Conversions.ToInteger(regValue);
@@ -386,6 +402,43 @@ namespace AOQBSmartMatch2013
 			UltraToolbarsManager tb2 = TB;
 			tb2.Tools["kRefresh"].SharedProps.Enabled = true;
 			tb2.Tools["kData"].SharedProps.Enabled = true;
+		}
+
+		private void subSetGridLayout()
+		{
+			subAutoFitColumns();
+		}
+
+		private void subSetLabelColor()
+		{
+			Label1.ForeColor = Color.Navy;
+			Label2.ForeColor = Color.Navy;
+		}
+
+		/// <summary>Gives each grid of the "UnLink" tab half its width.</summary>
+		private void subResizeGrids()
+		{
+			grdBQUnLinked.Width = grdBQUnLinked.Parent.ClientSize.Width / 2;
+		}
+
+		/// <summary>
+		/// Shows only the active rows of the box's own grid while it is checked; outside loading the
+		/// state is stored under the selected module, where subRefreshGrids reads it.
+		/// </summary>
+		private void chkAOMActive_CheckedChanged(object sender, EventArgs e)
+		{
+			CheckBox checkBox = (CheckBox)sender;
+			UltraGrid ultraGrid = (checkBox == chkAOMActive) ? grdLinked : ((checkBox == chkAOUMActive) ? grdBQUnLinked : grdQuickBooksUnLinked);
+			DataView dataView = ((DataTable)ultraGrid.DataSource).DefaultView;
+			// Before the first refresh the table has no columns to filter on.
+			if (dataView.Table.Columns.Contains("Active"))
+			{
+				dataView.RowFilter = checkBox.Checked ? "Active = 1" : "";
+			}
+			if (!blnIsLoading)
+			{
+				clsProcs.subSetDbValue((TB.Tools["kData"] as ComboBoxTool).Text.Trim(), checkBox.Name + "_ACTIVE", "", Conversions.ToString(checkBox.Checked));
+			}
 		}
 
 		/// <summary>
