@@ -12,7 +12,6 @@ namespace AOQBSmartMatch2013
 		// The QuickBooks list that each DataModule is matched against, in the enum's order.
 		private static readonly string[] gs_QBLists = { "ItemService", "Account", "Employee", "Customer", "Vendor", "Job", "TimeTracking", "Invoice", "ReceivePayment" };
 
-		/// <summary>Creates the link table and the settings table where they are missing.</summary>
 		public static bool funCreateTables()
 		{
 			try
@@ -23,9 +22,7 @@ namespace AOQBSmartMatch2013
 			}
 			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(ex);
 				MessageBox.Show("The link tables could not be created: " + ex.Message, mdlMain.gs_AppName);
-				ProjectData.ClearProjectError();
 				return false;
 			}
 		}
@@ -49,7 +46,7 @@ namespace AOQBSmartMatch2013
 			return true;
 		}
 
-		/// <summary>Refills the table in place, so its view keeps its filter, and binds the grid to it.</summary>
+		// Refilled in place, so the table's view keeps its active-only filter.
 		private static void subFill(DataTable dtTable, UltraGrid grdGrid, string strSQL, string strModule)
 		{
 			dtTable.Clear();
@@ -58,24 +55,22 @@ namespace AOQBSmartMatch2013
 			grdGrid.DataSource = dtTable;
 		}
 
-		/// <summary>Links the current AO row with the current QuickBooks row.</summary>
 		public static bool funLink(mdlDecl.DataModule dmModule, ref UltraGrid grdLinked, ref UltraGrid grdBQUnLinked, ref UltraGrid grdQuickBooksUnLinked)
 		{
 			if (grdBQUnLinked.ActiveRow == null || grdQuickBooksUnLinked.ActiveRow == null)
 			{
-				MessageBox.Show("Select one " + mdlMain.gs_AppName + " record and one QuickBooks record to link.", mdlMain.gs_AppName);
+				MessageBox.Show("Select a record on each side.", mdlMain.gs_AppName);
 				return false;
 			}
 			clsLink.funCommand("INSERT INTO QBLink (Module, AOID, QBListID, QBName) VALUES (@p0, @p1, @p2, @p3)", dmModule.ToString(), grdBQUnLinked.ActiveRow.Cells["ID"].Value, grdQuickBooksUnLinked.ActiveRow.Cells["ListID"].Value, grdQuickBooksUnLinked.ActiveRow.Cells["Name"].Value).ExecuteNonQuery();
 			return funGetData(dmModule, ref grdLinked, ref grdBQUnLinked, ref grdQuickBooksUnLinked);
 		}
 
-		/// <summary>Removes the link of the current matched row.</summary>
 		public static bool funUnLink(mdlDecl.DataModule dmModule, ref UltraGrid grdLinked, ref UltraGrid grdBQUnLinked, ref UltraGrid grdQuickBooksUnLinked)
 		{
 			if (grdLinked.ActiveRow == null)
 			{
-				MessageBox.Show("Select a matched record to unlink.", mdlMain.gs_AppName);
+				MessageBox.Show("Select a matched record.", mdlMain.gs_AppName);
 				return false;
 			}
 			clsLink.funCommand("DELETE FROM QBLink WHERE Module = @p0 AND AOID = @p1", dmModule.ToString(), grdLinked.ActiveRow.Cells["ID"].Value).ExecuteNonQuery();

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Microsoft.VisualBasic.CompilerServices;
 using Mono.Data.Sqlite;
 
 namespace AOQBSmartMatch2013
@@ -20,9 +19,7 @@ namespace AOQBSmartMatch2013
 			}
 			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(ex);
 				MessageBox.Show("The " + mdlMain.gs_AppName + " database could not be opened: " + ex.Message, mdlMain.gs_AppName);
-				ProjectData.ClearProjectError();
 				return false;
 			}
 		}
@@ -36,9 +33,7 @@ namespace AOQBSmartMatch2013
 			}
 			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(ex);
 				MessageBox.Show("The QuickBooks company file could not be opened: " + ex.Message, mdlMain.gs_AppName);
-				ProjectData.ClearProjectError();
 				return false;
 			}
 		}

@@ -65,7 +65,6 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		public string Caption
 		{
-			get { return tsiItem.Text; }
 			set { tsiItem.Text = value; }
 		}
 	}
@@ -192,7 +191,6 @@ namespace Infragistics.Win.UltraWinGrid
 
 		public AutoFitStyle AutoFitStyle
 		{
-			get { return grdGrid.AutoSizeColumnsMode == DataGridViewAutoSizeColumnsMode.Fill ? AutoFitStyle.ResizeAllColumns : AutoFitStyle.None; }
 			set { grdGrid.AutoSizeColumnsMode = value == AutoFitStyle.ResizeAllColumns ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None; }
 		}
 	}
