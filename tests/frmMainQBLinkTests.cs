@@ -71,7 +71,6 @@ public class frmMainQBLinkTests : IDisposable
 	[Fact]
 	public void ActiveOnlyHidesInactiveRowsPerModuleAndTabsEnableLinkOrUnLink()
 	{
-		Assert.False(frm.TB.Tools["kLink"].SharedProps.Enabled);
 		frm.tcLinkUnLink.SelectedIndex = 1;
 		Assert.True(frm.TB.Tools["kLink"].SharedProps.Enabled);
 		Assert.False(frm.TB.Tools["kUnLink"].SharedProps.Enabled);
@@ -85,8 +84,11 @@ public class frmMainQBLinkTests : IDisposable
 		subRefresh("Clients");
 		Assert.True(frm.chkAOUMActive.Checked && frm.chkQBUMActive.Checked);
 		Assert.Equal(new[] { 0, 2, 2 }, funCounts());
-		frm.chkAOUMActive.Checked = false;
-		Assert.Equal(3, frm.grdBQUnLinked.Rows.Count);
+		frm.chkAOUMActive.Checked = frm.chkQBUMActive.Checked = false;
+		Assert.Equal(new[] { 0, 3, 3 }, funCounts());
+		frm.tcLinkUnLink.SelectedIndex = 0;
+		Assert.False(frm.TB.Tools["kLink"].SharedProps.Enabled);
+		Assert.True(frm.TB.Tools["kUnLink"].SharedProps.Enabled);
 	}
 
 	[Fact]
