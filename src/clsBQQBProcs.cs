@@ -18,6 +18,7 @@ namespace AOQBSmartMatch2013
 			{
 				clsLink.funCommand("CREATE TABLE IF NOT EXISTS QBLink (Module TEXT, AOID INTEGER, QBListID TEXT, QBName TEXT)").ExecuteNonQuery();
 				clsLink.funCommand("CREATE TABLE IF NOT EXISTS QBSettings (Section TEXT, SettingKey TEXT, UserName TEXT, SettingValue TEXT, PRIMARY KEY (Section, SettingKey, UserName))").ExecuteNonQuery();
+				clsLink.funCommand("CREATE TEMP TABLE IF NOT EXISTS QBList (ListID TEXT, Name TEXT, Active INTEGER)").ExecuteNonQuery();
 				return true;
 			}
 			catch (Exception ex)
@@ -34,7 +35,6 @@ namespace AOQBSmartMatch2013
 		public static bool funGetData(mdlDecl.DataModule dmModule, ref UltraGrid grdLinked, ref UltraGrid grdBQUnLinked, ref UltraGrid grdQuickBooksUnLinked)
 		{
 			string strModule = dmModule.ToString();
-			clsLink.funCommand("CREATE TEMP TABLE IF NOT EXISTS QBList (ListID TEXT, Name TEXT, Active INTEGER)").ExecuteNonQuery();
 			clsLink.funCommand("DELETE FROM QBList").ExecuteNonQuery();
 			foreach (DataRow dataRow in QBVars.QB.SessionManager.GetListRecords(gs_QBLists[(int)dmModule]).Rows)
 			{
