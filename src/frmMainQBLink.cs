@@ -100,10 +100,7 @@ namespace AOQBSmartMatch2013
 				Close();
 				return;
 			}
-			// The new tool is discarded at once; the "kData" combo already on the toolbar is the
-			// one that gets filled.
-			ComboBoxTool comboBoxTool = new ComboBoxTool("Modules");
-			comboBoxTool = (ComboBoxTool)TB.Tools["kData"];
+			ComboBoxTool comboBoxTool = (ComboBoxTool)TB.Tools["kData"];
 			ValueListItemsCollection valueListItems = comboBoxTool.ValueList.ValueListItems;
 			// The order and spelling of these entries must match the text compared in
 			// subRefreshGrids, which maps each one to a data module.
@@ -116,7 +113,6 @@ namespace AOQBSmartMatch2013
 			valueListItems.Add("Time records");
 			valueListItems.Add("Invoices");
 			valueListItems.Add("Payments");
-			valueListItems = null;
 			// The selected text, the module and the three grid sources below all start on job
 			// codes so they agree before the first refresh.
 			comboBoxTool.Text = "Job Codes";
