@@ -271,28 +271,14 @@ namespace AOQBSmartMatch2013
 			}
 			if (Operators.CompareString(key, "kLink", false) == 0)
 			{
-				mdlDecl.DataModule dataModule = dmSelected;
-				UltraGrid ultraGrid = grdLinked;
-				UltraGrid ultraGrid2 = grdBQUnLinked;
-				UltraGrid ultraGrid3 = grdQuickBooksUnLinked;
-				// The grids are passed by reference and copied back, so the form keeps whatever
+				// The grids are passed by reference, so the form keeps whatever
 				// grid instances the link routine leaves in them.
-				clsBQQBProcs.funLink(dataModule, ref ultraGrid, ref ultraGrid2, ref ultraGrid3);
-				grdQuickBooksUnLinked = ultraGrid3;
-				grdBQUnLinked = ultraGrid2;
-				grdLinked = ultraGrid;
+				clsBQQBProcs.funLink(dmSelected, ref grdLinked, ref grdBQUnLinked, ref grdQuickBooksUnLinked);
 				return;
 			}
 			if (Operators.CompareString(key, "kUnLink", false) == 0)
 			{
-				mdlDecl.DataModule dataModule2 = dmSelected;
-				UltraGrid ultraGrid = grdLinked;
-				UltraGrid ultraGrid2 = grdBQUnLinked;
-				UltraGrid ultraGrid3 = grdQuickBooksUnLinked;
-				clsBQQBProcs.funUnLink(dataModule2, ref ultraGrid, ref ultraGrid2, ref ultraGrid3);
-				grdQuickBooksUnLinked = ultraGrid3;
-				grdBQUnLinked = ultraGrid2;
-				grdLinked = ultraGrid;
+				clsBQQBProcs.funUnLink(dmSelected, ref grdLinked, ref grdBQUnLinked, ref grdQuickBooksUnLinked);
 				return;
 			}
 			if (Operators.CompareString(key, "kRefresh", false) == 0)
@@ -368,14 +354,7 @@ namespace AOQBSmartMatch2013
 			{
 				dmSelected = mdlDecl.DataModule.Payment;
 			}
-			mdlDecl.DataModule dataModule = dmSelected;
-			UltraGrid ultraGrid = grdLinked;
-			UltraGrid ultraGrid2 = grdBQUnLinked;
-			UltraGrid ultraGrid3 = grdQuickBooksUnLinked;
-			clsBQQBProcs.funGetData(dataModule, ref ultraGrid, ref ultraGrid2, ref ultraGrid3);
-			grdQuickBooksUnLinked = ultraGrid3;
-			grdBQUnLinked = ultraGrid2;
-			grdLinked = ultraGrid;
+			clsBQQBProcs.funGetData(dmSelected, ref grdLinked, ref grdBQUnLinked, ref grdQuickBooksUnLinked);
 			bool flag;
 			if (gbMatch.Visible)
 			{
