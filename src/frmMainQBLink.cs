@@ -58,7 +58,7 @@ namespace AOQBSmartMatch2013
 			TB.ToolbarSettings.CaptionPlacement = TextPlacement.RightOfImage;
 			// A stored "State" of "2" means the window was maximized at last close; any other
 			// value, including the default "0", restores the saved bounds.
-			if (!Operators.ConditionalCompareObjectNotEqual(clsProcs.funGetRegValue("AO2013", Name, "State", "0"), "2", false))
+			if (Operators.ConditionalCompareObjectEqual(clsProcs.funGetRegValue("AO2013", Name, "State", "0"), "2", false))
 			{
 				WindowState = FormWindowState.Maximized;
 			}
@@ -242,7 +242,6 @@ namespace AOQBSmartMatch2013
 			string key = e.Tool.Key;
 			if (Operators.CompareString(key, "kSupport", false) == 0)
 			{
-				Exception ex;
 				try
 				{
 					// A failure to open the support page is caught and ignored so it never stops
@@ -252,7 +251,6 @@ namespace AOQBSmartMatch2013
 				catch (Exception exception)
 				{
 					ProjectData.SetProjectError(exception);
-					ex = exception;
 					ProjectData.ClearProjectError();
 				}
 				return;
