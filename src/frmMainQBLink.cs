@@ -134,77 +134,77 @@ namespace AOQBSmartMatch2013
 			{
 				WindowState = FormWindowState.Normal;
 			}
-			string section;
+			string appName;
 			string formName;
 			string key;
 			object regValue;
 			if (WindowState != FormWindowState.Maximized)
 			{
-				section = "AO2013";
+				appName = "AO2013";
 				formName = Name;
 				key = "Top";
 				regValue = Top;
-				clsProcs.subSetRegValue(ref section, ref formName, ref key, ref regValue);
+				clsProcs.subSetRegValue(ref appName, ref formName, ref key, ref regValue);
 				// subSetRegValue takes its arguments by reference, so every value is copied back
 				// after the call and the form name is written back to Name.
 				Top = Conversions.ToInteger(regValue);
 				Name = formName;
-				section = "AO2013";
+				appName = "AO2013";
 				formName = Name;
 				key = "Height";
 				regValue = Height;
-				clsProcs.subSetRegValue(ref section, ref formName, ref key, ref regValue);
+				clsProcs.subSetRegValue(ref appName, ref formName, ref key, ref regValue);
 				Height = Conversions.ToInteger(regValue);
 				Name = formName;
-				section = "AO2013";
+				appName = "AO2013";
 				formName = Name;
 				key = "Width";
 				regValue = Width;
-				clsProcs.subSetRegValue(ref section, ref formName, ref key, ref regValue);
+				clsProcs.subSetRegValue(ref appName, ref formName, ref key, ref regValue);
 				Width = Conversions.ToInteger(regValue);
 				Name = formName;
-				section = "AO2013";
+				appName = "AO2013";
 				formName = Name;
 				key = "Left";
 				regValue = Left;
-				clsProcs.subSetRegValue(ref section, ref formName, ref key, ref regValue);
+				clsProcs.subSetRegValue(ref appName, ref formName, ref key, ref regValue);
 				Left = Conversions.ToInteger(regValue);
 				Name = formName;
-				section = "AO2013";
+				appName = "AO2013";
 				formName = Name;
 				key = "State";
 				// "0" marks a non-maximized window, which makes the next start reuse the saved
 				// bounds.
 				regValue = "0";
-				clsProcs.subSetRegValue(ref section, ref formName, ref key, ref regValue);
+				clsProcs.subSetRegValue(ref appName, ref formName, ref key, ref regValue);
 				Name = formName;
 			}
 			else if (WindowState == FormWindowState.Maximized)
 			{
-				section = "AO2013";
+				appName = "AO2013";
 				formName = Name;
 				key = "State";
 				// Only the state is saved when maximized, so the bounds from the last normal-sized
 				// close stay in the registry.
 				regValue = "2";
-				clsProcs.subSetRegValue(ref section, ref formName, ref key, ref regValue);
+				clsProcs.subSetRegValue(ref appName, ref formName, ref key, ref regValue);
 				Name = formName;
 			}
-			section = "AO2013";
+			appName = "AO2013";
 			formName = Name;
 			key = "DockedPosition";
 			UltraToolbar ultraToolbar = TB.Toolbars[0];
 			// subSetRegValue stores the docked position by name, the text "Bottom" that load checks.
 			regValue = ultraToolbar.DockedPosition;
-			clsProcs.subSetRegValue(ref section, ref formName, ref key, ref regValue);
+			clsProcs.subSetRegValue(ref appName, ref formName, ref key, ref regValue);
 			ultraToolbar.DockedPosition = (DockedPosition)Conversions.ToInteger(regValue);
 			Name = formName;
-			section = "AO2013";
+			appName = "AO2013";
 			formName = Name;
 			key = "kAutoFit";
 			StateButtonTool stateButtonTool = (StateButtonTool)TB.Tools["kAutoFit"];
 			regValue = stateButtonTool.Checked;
-			clsProcs.subSetRegValue(ref section, ref formName, ref key, ref regValue);
+			clsProcs.subSetRegValue(ref appName, ref formName, ref key, ref regValue);
 			stateButtonTool.Checked = Conversions.ToBoolean(regValue);
 			Name = formName;
 			Cursor.Current = Cursors.Default;
@@ -313,63 +313,63 @@ namespace AOQBSmartMatch2013
 			// cannot start partway through.
 			tb.Tools["kRefresh"].SharedProps.Enabled = false;
 			tb.Tools["kData"].SharedProps.Enabled = false;
-			string a = (TB.Tools["kData"] as ComboBoxTool).Text.Trim();
+			string moduleText = (TB.Tools["kData"] as ComboBoxTool).Text.Trim();
 			// Text that matches no entry leaves dmSelected unchanged, so the last module selected
 			// is reloaded.
-			if (Operators.CompareString(a, "Job Codes", false) == 0)
+			if (Operators.CompareString(moduleText, "Job Codes", false) == 0)
 			{
 				dmSelected = mdlDecl.DataModule.Activity;
 			}
-			else if (Operators.CompareString(a, "Account Codes", false) == 0)
+			else if (Operators.CompareString(moduleText, "Account Codes", false) == 0)
 			{
 				dmSelected = mdlDecl.DataModule.Expense;
 			}
-			else if (Operators.CompareString(a, "Employees", false) == 0)
+			else if (Operators.CompareString(moduleText, "Employees", false) == 0)
 			{
 				dmSelected = mdlDecl.DataModule.Employee;
 			}
-			else if (Operators.CompareString(a, "Clients", false) == 0)
+			else if (Operators.CompareString(moduleText, "Clients", false) == 0)
 			{
 				dmSelected = mdlDecl.DataModule.Client;
 			}
-			else if (Operators.CompareString(a, "Vendors", false) == 0)
+			else if (Operators.CompareString(moduleText, "Vendors", false) == 0)
 			{
 				dmSelected = mdlDecl.DataModule.Vendor;
 			}
-			else if (Operators.CompareString(a, "Projects", false) == 0)
+			else if (Operators.CompareString(moduleText, "Projects", false) == 0)
 			{
 				dmSelected = mdlDecl.DataModule.Project;
 			}
-			else if (Operators.CompareString(a, "Time records", false) == 0)
+			else if (Operators.CompareString(moduleText, "Time records", false) == 0)
 			{
 				dmSelected = mdlDecl.DataModule.TimeEntry;
 			}
-			else if (Operators.CompareString(a, "Invoices", false) == 0)
+			else if (Operators.CompareString(moduleText, "Invoices", false) == 0)
 			{
 				dmSelected = mdlDecl.DataModule.Invoice;
 			}
-			else if (Operators.CompareString(a, "Payments", false) == 0)
+			else if (Operators.CompareString(moduleText, "Payments", false) == 0)
 			{
 				dmSelected = mdlDecl.DataModule.Payment;
 			}
 			clsBQQBProcs.funGetData(dmSelected, ref grdLinked, ref grdBQUnLinked, ref grdQuickBooksUnLinked);
-			bool flag;
+			bool activeOnly;
 			if (gbMatch.Visible)
 			{
 				// Each checkbox state is stored per module under the selected text and defaults to
 				// false. The shared handler is called directly because setting Checked to its
 				// current value raises no change event.
-				flag = Conversions.ToBoolean(clsProcs.funGetDbValue((TB.Tools["kData"] as ComboBoxTool).Text.Trim(), "chkAOMActive_ACTIVE", "", Conversions.ToString(false)));
-				chkAOMActive.Checked = flag;
+				activeOnly = Conversions.ToBoolean(clsProcs.funGetDbValue((TB.Tools["kData"] as ComboBoxTool).Text.Trim(), "chkAOMActive_ACTIVE", "", Conversions.ToString(false)));
+				chkAOMActive.Checked = activeOnly;
 				chkAOMActive_CheckedChanged(chkAOMActive, null);
 			}
 			if (gbAOAUnmatch.Visible)
 			{
-				flag = Conversions.ToBoolean(clsProcs.funGetDbValue((TB.Tools["kData"] as ComboBoxTool).Text.Trim(), "chkAOUMActive_ACTIVE", "", Conversions.ToString(false)));
-				chkAOUMActive.Checked = flag;
+				activeOnly = Conversions.ToBoolean(clsProcs.funGetDbValue((TB.Tools["kData"] as ComboBoxTool).Text.Trim(), "chkAOUMActive_ACTIVE", "", Conversions.ToString(false)));
+				chkAOUMActive.Checked = activeOnly;
 				chkAOMActive_CheckedChanged(chkAOUMActive, null);
-				flag = Conversions.ToBoolean(clsProcs.funGetDbValue((TB.Tools["kData"] as ComboBoxTool).Text.Trim(), "chkQBUMActive_ACTIVE", "", Conversions.ToString(false)));
-				chkQBUMActive.Checked = flag;
+				activeOnly = Conversions.ToBoolean(clsProcs.funGetDbValue((TB.Tools["kData"] as ComboBoxTool).Text.Trim(), "chkQBUMActive_ACTIVE", "", Conversions.ToString(false)));
+				chkQBUMActive.Checked = activeOnly;
 				chkAOMActive_CheckedChanged(chkQBUMActive, null);
 			}
 			UltraToolbarsManager tb2 = TB;
